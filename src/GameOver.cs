@@ -22,6 +22,7 @@ public class GameOver : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		instance = this;
 		StartCoroutine(playAgain());
 		
 	}
