@@ -198,7 +198,7 @@ namespace UnityEngine {
 		/// Holds the keys of these letters from the next frame on; they go down in that frame.
 		/// </summary>
 		public static void Hold(string letters){
-			held = new HashSet<KeyCode>(letters.Where(char.IsLetter).Select(k => Enum.Parse<KeyCode>(k.ToString(), true)));
+			held = new HashSet<KeyCode>(letters.Where(char.IsAsciiLetter).Select(k => Enum.Parse<KeyCode>(k.ToString(), true)));
 			down = new HashSet<KeyCode>(held);
 		}
 		internal static void EndFrame(){
