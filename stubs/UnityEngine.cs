@@ -291,10 +291,10 @@ namespace UnityEngine {
 				Call(script, "Start");
 			}
 			scripts.ForEach(s => Call(s, "FixedUpdate"));
-			foreach(GameObject o in objects.Where(o => o.activeSelf && o.GetComponent<Rigidbody2D>() != null)){
-				Vector2 v = o.GetComponent<Rigidbody2D>().velocity;
-				Vector3 p = o.transform.position;
-				o.transform.position = new Vector3(p.x + v.x * Time.deltaTime, p.y + v.y * Time.deltaTime, p.z);
+			foreach(Rigidbody2D body in objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null)){
+				Vector2 v = body.velocity;
+				Vector3 p = body.transform.position;
+				body.transform.position = new Vector3(p.x + v.x * Time.deltaTime, p.y + v.y * Time.deltaTime, p.z);
 			}
 			Contacts();
 			scripts.ForEach(s => Call(s, "Update"));
