@@ -291,7 +291,7 @@ namespace UnityEngine {
 				Call(script, "Start");
 			}
 			scripts.ForEach(s => Call(s, "FixedUpdate"));
-			foreach(Rigidbody2D body in objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null)){
+			foreach(Rigidbody2D body in Active<Rigidbody2D>()){
 				Vector2 v = body.velocity;
 				Vector3 p = body.transform.position;
 				body.transform.position = new Vector3(p.x + v.x * Time.deltaTime, p.y + v.y * Time.deltaTime, p.z);
@@ -314,7 +314,7 @@ namespace UnityEngine {
 			Time.time += Time.deltaTime;
 		}
 		static void Contacts(){
-			List<Collider2D> colliders = objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Collider2D>()).Where(c => c != null).ToList();
+			List<Collider2D> colliders = Active<Collider2D>().ToList();
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			for(int i = 0; i < colliders.Count; i++){
 				for(int j = i + 1; j < colliders.Count; j++){
@@ -330,6 +330,12 @@ namespace UnityEngine {
 				}
 			}
 			touching = now;
+		}
+		/// <summary>
+		/// The component of this type on each object that is switched on.
+		/// </summary>
+		static IEnumerable<T> Active<T>() where T : Component {
+			return objects.Where(o => o.activeSelf).Select(o => o.GetComponent<T>()).Where(c => c != null);
 		}
 		static void Touch(Collider2D self, Collider2D other){
 			bool trigger = self.isTrigger || other.isTrigger;
