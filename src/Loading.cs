@@ -60,7 +60,6 @@ public class Loading : MonoBehaviour {
 	/// </summary>
 	IEnumerator begin(){
 		d = true;
-		d = true;
 		yield return new WaitForSeconds(0.4f);
 		animN = 0;
 		yield return new WaitForSeconds(1.425f);
