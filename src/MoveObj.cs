@@ -21,7 +21,7 @@ public class MoveObj : MonoBehaviour {
 	void Update () {
 
 	}
-	void FixedUpdate(){;
+	void FixedUpdate(){
 		float distCovered = (Time.time - startTime) * speed;
 		// Lerp clamps the fraction to 1, so the object lands exactly on the end point. The
 		// equality checks below depend on that.
